@@ -84,12 +84,9 @@ public class DragJuguetes : MonoBehaviour
                     break;
             }
 
-            
+            Invoke("escenaGracias", 2f);
 
         }
-        // Runs for any trigger, not only the cart, so each contact schedules its own thank-you and
-        // scene change.
-        Invoke("escenaGracias", 2f);
     }
 
     /// <summary>
