@@ -231,8 +231,6 @@ namespace UnityEngine
             invocaciones.RemoveAll(i => i.mb.gameObject.destruido);
         }
 
-        internal static void Cargar(string nombre) => escenaPendiente = nombre;
-
         static void Despertar()
         {
             foreach (var o in Activos.Where(o => !o.despierto).ToList())
@@ -269,6 +267,6 @@ namespace UnityEngine.SceneManagement
     public static class SceneManager
     {
         // At the end of the frame every object not kept is destroyed and the named scene is built.
-        public static void LoadScene(string nombre) => Motor.Cargar(nombre);
+        public static void LoadScene(string nombre) => Motor.escenaPendiente = nombre;
     }
 }
