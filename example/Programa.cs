@@ -146,7 +146,8 @@ public static class Programa
         });
         Escena("DanoninosTutorial", () =>
         {
-            var idle = Obj("NinaIdle", 0, 1, "Buche", true);
+            var idle = Obj("NinaIdle", 0, 1);
+            Obj("Buche", 0, 1, "Buche", true);
             var come = Obj("NinaCome", 0, 1, activo: false);
             var cambiar = come.AddComponent<CambiarAnim>();
             cambiar.ninaIdle = idle;

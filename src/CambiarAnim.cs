@@ -4,6 +4,7 @@ public class CambiarAnim : MonoBehaviour
 {
     public GameObject ninaIdle, nina1, nina2, nina3, nina4;
     public int cont;
+    private int etapa;
     public bool comiendo;
     // Start is called before the first frame update
     void Start()
@@ -23,12 +24,12 @@ public class CambiarAnim : MonoBehaviour
     }
 
     /// <summary>
-    /// cont counts bites so far; each of the first three swaps to the next fuller sprite, and later
-    /// bites change none.
+    /// cont counts bites so far and etapa the swaps done; each of the first three swaps to the next
+    /// fuller sprite, and later ones change none.
     /// </summary>
     void RegresarIdle()
     {
-        switch (cont)
+        switch (++etapa)
         {
             case 1:
                 nina1.SetActive(false);

@@ -13,7 +13,7 @@ public class Jugadas
 {
     const string Nacimiento = "click Jugar\n";
     const string Danoninos = Nacimiento + "drag Biberon Boquita\nwait 2.5\n";
-    const string Cuentos = Danoninos + "drag Danonino1 NinaIdle\nwait 4\ndrag Danonino2 NinaIdle\nwait 4\ndrag Danonino3 NinaIdle\nwait 8\n";
+    const string Cuentos = Danoninos + "drag Danonino1 Buche\nwait 4\ndrag Danonino2 Buche\nwait 4\ndrag Danonino3 Buche\nwait 8\n";
     const string Television = Cuentos + "drag Mono Cabeza\nwait 4\n";
     const string Disfraces = Television + "click BtnHelado\nwait 3\n";
     const string Navidad = Disfraces + "drag Dino Nina\nwait 4\n";
@@ -72,8 +72,8 @@ public class Jugadas
     [Fact]
     public void TresDanoninosLlenanALaNina()
     {
-        var v = Vistas(Danoninos + "drag Danonino1 NinaIdle\nlook\nwait 4\nlook\ndrag Danonino2 NinaIdle\nwait 4\nlook\n"
-            + "drag Danonino3 NinaIdle\nwait 4\nlook\nwait 2.9\nlook\nwait 0.2\nlook");
+        var v = Vistas(Danoninos + "drag Danonino1 Buche\nlook\nwait 4\nlook\ndrag Danonino2 Buche\nwait 4\nlook\n"
+            + "drag Danonino3 Buche\nwait 4\nlook\nwait 2.9\nlook\nwait 0.2\nlook");
         Assert.Contains(" NinaCome(", v[0]);
         Assert.DoesNotContain(" NinaIdle(", v[0]);
         Assert.DoesNotContain(" Danonino1(", v[0]);
@@ -86,6 +86,16 @@ public class Jugadas
         Assert.Contains(" Nina4(", v[3]);
         Assert.StartsWith("DanoninosTutorial", v[4]);
         Assert.StartsWith("Cuentos", v[5]);
+    }
+
+    [Fact]
+    public void DanoninosSeguidosLlenanPorEtapas()
+    {
+        var v = Vistas(Danoninos + "drag Danonino1 Buche\nwait 1\ndrag Danonino2 Buche\nwait 3.5\nlook\nwait 1\nlook");
+        Assert.Contains(" Nina2(", v[0]);
+        Assert.DoesNotContain(" Nina1(", v[0]);
+        Assert.Contains(" Nina3(", v[1]);
+        Assert.DoesNotContain(" Nina2(", v[1]);
     }
 
     [Fact]
