@@ -54,7 +54,7 @@ public class DragJuguetes : MonoBehaviour
 
     private void OnTriggerEnter(Collider col)
     {
-        if (col.tag == "CarritoSuper")
+        if (col.tag == "CarritoSuper" && colisisionando == false)
         {
             colisisionando = true;
             // Dragging stops on contact and the toy is pinned at a fixed spot in the cart.

@@ -53,7 +53,7 @@ public class DragPapeles : MonoBehaviour
 
     private void OnTriggerEnter(Collider col)
     {
-        if (col.tag == "Nina")
+        if (col.tag == "Nina" && colisisionando == false)
         {
             colisisionando = true;
             isDragging = false;
