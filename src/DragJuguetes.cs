@@ -11,7 +11,7 @@ public class DragJuguetes : MonoBehaviour
 
     private bool isDragging;
     private Vector3 posicionInicial;
-    private bool colisisionando;
+    private bool colisionando;
     public GameObject gracias;
 
     public TipoJuguete tipoJuguete;
@@ -45,7 +45,7 @@ public class DragJuguetes : MonoBehaviour
         isDragging = false;
 
         // Returns to the start only if the toy never reached the cart.
-        if (colisisionando == false)
+        if (colisionando == false)
         {
             transform.position = posicionInicial;
         }
@@ -54,9 +54,9 @@ public class DragJuguetes : MonoBehaviour
 
     private void OnTriggerEnter(Collider col)
     {
-        if (col.tag == "CarritoSuper" && colisisionando == false)
+        if (col.tag == "CarritoSuper" && colisionando == false)
         {
-            colisisionando = true;
+            colisionando = true;
             // Dragging stops on contact and the toy is pinned at a fixed spot in the cart.
             isDragging = false;
             transform.position = new Vector3(-4.74f, -4.21f, 0f);

@@ -11,7 +11,7 @@ public class DragPapeles : MonoBehaviour
 
     private bool isDragging;
     private Vector3 posicionInicial;
-    private bool colisisionando;
+    private bool colisionando;
 
     public TipoPapeles tipoPapeles;
 
@@ -44,7 +44,7 @@ public class DragPapeles : MonoBehaviour
         isDragging = false;
 
         // Stays in place only if it already reached the child.
-        if (colisisionando == false)
+        if (colisionando == false)
         {
             transform.position = posicionInicial;
         }
@@ -53,9 +53,9 @@ public class DragPapeles : MonoBehaviour
 
     private void OnTriggerEnter(Collider col)
     {
-        if (col.tag == "Nina" && colisisionando == false)
+        if (col.tag == "Nina" && colisionando == false)
         {
-            colisisionando = true;
+            colisionando = true;
             isDragging = false;
             transform.position = new Vector3(-4.41f, -3f, 0f);
             // Hides the other two sheets so only one sport can be chosen; papeles needs at least
